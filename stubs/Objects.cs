@@ -93,6 +93,11 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public Component GetComponent (Type type)
+		{
+			return components.Find (c => type.IsInstanceOfType (c));
+		}
+
 		public T GetComponentInParent<T> ()
 		{
 			for (Transform t = transform; t != null; t = t.parent) {
