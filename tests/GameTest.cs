@@ -55,7 +55,7 @@ public abstract class GameTest : IDisposable
 
 	protected static bool Active (string path)
 	{
-		return Obj (path).activeInHierarchy;
+		return Obj (path).activeSelf;
 	}
 
 	protected static int Lines (string start)
@@ -63,13 +63,63 @@ public abstract class GameTest : IDisposable
 		return Engine.Lines.FindAll (l => l.StartsWith (start)).Count;
 	}
 
-	// Loading, then the tutorial: buy and select CAR1 and GUN1, and the first run begins.
-	protected static void FirstLaunchIntoRun ()
+	protected static GameObject[] All (string name)
 	{
-		Play ("wait 10.5",
-			"click TutorialScript.tutorialBtnClicked Intro",
+		return Array.FindAll (Engine.SceneObjects (), g => g.name == name);
+	}
+
+	protected static Vector3 CarPosition ()
+	{
+		return Obj ("PlayerCar").transform.position;
+	}
+
+	// Plays on until the condition holds, at most the given seconds of frames.
+	protected static void WaitUntil (Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds && !condition (); t += 0.1f)
+			Play ("wait 0.1");
+		Assert.True (condition ());
+	}
+
+	// A power-up icon as EnemyScript drops it, on the player's car.
+	protected static GameObject Drop (int powerup, string name)
+	{
+		GameObject icon = UnityEngine.Object.Instantiate (GamePlayManager.instance.powerupObject [powerup], CarPosition () + new Vector3 (0, 0.5f, 0), Quaternion.identity);
+		icon.name = name;
+		return icon;
+	}
+
+	// A returning player's saved value, then a new launch on it.
+	protected static void RelaunchWith (string key, int value)
+	{
+		PlayerPrefs.SetInt (key, value);
+		Relaunch ();
+	}
+
+	// Loading, then the tutorial: buy and select CAR1 and GUN1, and the first run begins.
+	protected static void FirstLaunchIntoRun (Action beforeRun = null)
+	{
+		Play ("wait 10.5");
+		if (beforeRun != null)
+			beforeRun ();
+		Play ("click TutorialScript.tutorialBtnClicked Intro",
 			"click TutorialScript.tutorialBtnClicked purchaseCar",
 			"click TutorialScript.tutorialBtnClicked purchaseGun",
 			"click TutorialScript.tutorialBtnClicked letsGo");
+	}
+
+	// The finger goes down and drags the car into the right lane, which no road block or missile
+	// reaches.
+	// Steers the car, finger down, under the first falling object of that name within its reach.
+	protected static void SteerUnder (string name)
+	{
+		Func<GameObject> target = () => Array.Find (All (name), g => Math.Abs (g.transform.position.x) < 2.28f && g.transform.position.y > 0);
+		WaitUntil (() => target () != null, 60);
+		Play ("down " + CarPosition ().x + " 0", "move " + target ().transform.position.x + " 0");
+	}
+
+	protected static void HoldRightLane ()
+	{
+		Play ("down 0 0", "move 2.2 0");
 	}
 }
