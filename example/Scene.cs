@@ -15,7 +15,17 @@ public static class Scene
 	public static void Launch (bool keepPrefs)
 	{
 		Engine.Reset (keepPrefs);
-		typeof(GameManager).TypeInitializer.Invoke (null, null);
+		GameManager.isGameOver = GameManager.isGamePause = GameManager.isTabToStart = false;
+		GameManager.isDestroy = GameManager.isBumbBlast = GameManager.moveCar = false;
+		GameManager.check = true;
+		GameManager.roadSpeed = 8f;
+		GameManager.enemyCarSpeed = 4.5f;
+		GameManager.bulletSpeed = 17;
+		GameManager.playerSelectedCar = 7;
+		GameManager.playerSelectedGun = 0;
+		GameManager.totalEnemyDestroy = GameManager.totalDistance = GameManager.totalBonus = GameManager.totalMoney = 0;
+		GameManager.magnetMagnetingSpeed = 15;
+		GameManager.playerName = "Player";
 		Build ();
 		Engine.Load ();
 	}

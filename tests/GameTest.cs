@@ -78,7 +78,7 @@ public abstract class GameTest : IDisposable
 	{
 		for (float t = 0; t < seconds && !condition (); t += 0.1f)
 			Play ("wait 0.1");
-		Assert.True (condition ());
+		Assert.True (condition (), Commands.Show ());
 	}
 
 	// A power-up icon as EnemyScript drops it, on the player's car.
@@ -113,7 +113,7 @@ public abstract class GameTest : IDisposable
 	// Steers the car, finger down, under the first falling object of that name within its reach.
 	protected static void SteerUnder (string name)
 	{
-		Func<GameObject> target = () => Array.Find (All (name), g => Math.Abs (g.transform.position.x) < 2.28f && g.transform.position.y > 0);
+		Func<GameObject> target = () => Array.Find (All (name), g => Math.Abs (g.transform.position.x) < 2.28f && g.transform.position.y > 3);
 		WaitUntil (() => target () != null, 60);
 		Play ("down " + CarPosition ().x + " 0", "move " + target ().transform.position.x + " 0");
 	}

@@ -130,11 +130,11 @@ public class RunTests : GameTest
 	[Fact]
 	public void CarHitsAndMissilesTakeHealthAndARoadBlockEndsTheRunWithTheTotalsSaved ()
 	{
-		FirstLaunchIntoRun (() => GameManager.SetPowerUpValue ("health", 10));
-		Assert.Equal (10, PlayerScript.instance.damage);
+		FirstLaunchIntoRun (() => GameManager.SetPowerUpValue ("health", 30));
+		Assert.Equal (20, PlayerScript.instance.damage);
 		Play ("down 0 0", "wait 2", "up");
 		WaitUntil (() => Lines ("Vibrate") > 0, 300);
-		Assert.InRange (PlayerScript.instance.damage, 7, 9);
+		Assert.InRange (PlayerScript.instance.damage, 17, 19);
 		int health = PlayerScript.instance.damage;
 		SteerUnder ("Rocket");
 		WaitUntil (() => PlayerScript.instance.damage < health, 5);
