@@ -384,7 +384,10 @@ public static class Scene
 		quests.questText = Each (10, i => Label ("QuestText", claimRows [i], ""));
 		quests.progressText = Each (10, i => Label ("ProgressText", claimRows [i], ""));
 		quests.progressBar = Each (10, i => Picture ("ProgressBar", claimRows [i]));
-		quests.priceText = Each (10, i => Label ("Reward", claimRows [i]));
+		foreach (Image bar in quests.progressBar)
+			bar.fillAmount = 0;
+		// The gun and car rewards are set here; the code sets the others.
+		quests.priceText = Each (10, i => Label ("Reward", claimRows [i], i < 8 ? "0" : "1000"));
 		quests.claimButton = Each (10, i => ButtonOf ("ClaimButton", claimRows [i]));
 		quests.claimImage = Each (10, i => quests.claimButton [i].image);
 		quests.tickMark = Each (2, i => Obj ("Tick", claimRows [i]));

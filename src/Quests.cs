@@ -16,7 +16,7 @@ public class Quests : MonoBehaviour
 	public GameObject notificationBadge;            // cointains materials like number counter and color
 	public Text notificationText;                   // keep track of total amount of claiminle events 
 	public GameObject message;                      // container of the reward claim popup
-	bool updatePrevious = true;                     //  flag to set time
+	bool updatePrevious = false;                    //  flag to set time
 	bool[] check = new bool[10];
 	  
 	public GameObject[] achivements;
@@ -79,14 +79,10 @@ public class Quests : MonoBehaviour
 		HideAnimatedMessage();
 		//initially hide notification panel
 		
-			for (int i = 4; i <= 9; i++) {
+			for (int i = 2; i <= 7; i++) {
 				SetNewTarget (i);
 			}
 			// set new target for the achievement string
-		if (GameManager.getFirstRun () == 0) {
-			updatePrevious = false;
-		}
-
 		 CreateNewQuest();
 	}
 
@@ -384,13 +380,13 @@ public class Quests : MonoBehaviour
 		}
 
 			if (GameManager.IsQuestComplete ("gun") && !GameManager.IsQuestClaimed ("gun")&& !GameManager.IsNotified(8)) {
-				progressBar [2].fillAmount = 1;
+				progressBar [8].fillAmount = 1;
 				AddToNotificaionCount (8);
 			}
 
 
 			if (GameManager.IsQuestComplete ("car") && !GameManager.IsQuestClaimed ("car")&& !GameManager.IsNotified(9)) {
-				progressBar [3].fillAmount = 1;
+				progressBar [9].fillAmount = 1;
 				AddToNotificaionCount (9);
 			}
 
@@ -398,7 +394,7 @@ public class Quests : MonoBehaviour
 		if (GameManager.IsQuestComplete ("grantMoney") && !GameManager.IsQuestClaimed ("grantMoney")&& !GameManager.IsNotified(2)) {
 			AddToNotificaionCount (2);
 		}
-		if (GameManager.IsQuestComplete ("destroyedTruck") && !GameManager.IsQuestClaimed ("destroyedTruck")&& !GameManager.IsNotified(3)) {
+		if (GameManager.IsQuestComplete ("destroyedTrucks") && !GameManager.IsQuestClaimed ("destroyedTrucks")&& !GameManager.IsNotified(3)) {
 			AddToNotificaionCount (3);
 		}
 		if (GameManager.IsQuestComplete ("destroyedYellowCar") && !GameManager.IsQuestClaimed ("destroyedYellowCar")&& !GameManager.IsNotified(4)) {
@@ -485,7 +481,7 @@ public class Quests : MonoBehaviour
 			GameManager.SetQuestAsCompleted ("grantMoney");
 			break;
 		case 3 :
-			GameManager.SetQuestAsCompleted ("destroyedTruck");
+			GameManager.SetQuestAsCompleted ("destroyedTrucks");
 			break;
 		case 4 :
 			GameManager.SetQuestAsCompleted ("destroyedTaxi");
@@ -560,27 +556,27 @@ public class Quests : MonoBehaviour
 		switch (claimNumber) {
 		case 2 :
 			SetAchievementContent (claimNumber , "ConditionTotalMoney" ,"Earn a Total of " ,  " Gold");
-			GameManager.InitiateQuest ("grantMoney");
+			if (claimCheck) GameManager.InitiateQuest ("grantMoney");
 			break;
 		case 3 :
 			SetAchievementContent (claimNumber , "ConditionTruck" ,"Destroy " ,  " Mixer Truck");
-			GameManager.InitiateQuest ("destroyedTrucks");
+			if (claimCheck) GameManager.InitiateQuest ("destroyedTrucks");
 			break;
 		case 4 :
 			SetAchievementContent (claimNumber , "ConditionTaxi" ,"Destroy " ,  " Taxi");
-			GameManager.InitiateQuest ("destroyedTaxi");
+			if (claimCheck) GameManager.InitiateQuest ("destroyedTaxi");
 			break;
 		case 5 :
 			SetAchievementContent (claimNumber , "ConditionYellowCar" ,"Destroy " ,  " Sports Car");
-			GameManager.InitiateQuest ("destroyedYellowCar");
+			if (claimCheck) GameManager.InitiateQuest ("destroyedYellowCar");
 			break;
 		case 6 :
 			SetAchievementContent (claimNumber , "ConditionBlock" ,"Hit " ,  " Road Blocks");
-			GameManager.InitiateQuest ("roadBlockHit");
+			if (claimCheck) GameManager.InitiateQuest ("roadBlockHit");
 			break;
 		case 7 :
 			SetAchievementContent (claimNumber , "ConditionGoldPerRun" ,"Collect " ,  " Gold in a run");
-			GameManager.InitiateQuest ("goldPerRun");
+			if (claimCheck) GameManager.InitiateQuest ("goldPerRun");
 			break;
 		}
 
@@ -626,7 +622,7 @@ public class Quests : MonoBehaviour
 			questName = "grantMoney";
 			break;
 		case 3 :
-			questName = "destroyedTruck";
+			questName = "destroyedTrucks";
 			break;
 		case 4 :
 			questName = "destroyedTaxi";
@@ -696,7 +692,7 @@ public class Quests : MonoBehaviour
 				ActivateButton (4 , 2);
 				
 			}
-			if (PlayerPrefs.GetInt ("destroyedYellowCar") > PlayerPrefs.GetInt ("ConditionYellowTaxi") && !GameManager.IsQuestClaimed ("destroyedYellowCar") && GameManager.IsQuestComplete("destroyedYellowCar")) {
+			if (PlayerPrefs.GetInt ("destroyedYellowCar") > PlayerPrefs.GetInt ("ConditionYellowCar") && !GameManager.IsQuestClaimed ("destroyedYellowCar") && GameManager.IsQuestComplete("destroyedYellowCar")) {
 				ActivateButton (5 , 2);
 				
 			}
@@ -741,10 +737,10 @@ public class Quests : MonoBehaviour
 		for(int i =0 ; i < achivements.Length; i++)
 		achivements [i].transform.SetSiblingIndex (i);
 		// A result of -1 means the claimed gun or car row stays hidden across sessions.
-		if (GameManager.HiddenAchievements (0) == -1) {
+		if (GameManager.HiddenAchievements (6) == -1) {
 			achivements [6].SetActive (false);
 		}
-		if (GameManager.HiddenAchievements (1) == -1) {
+		if (GameManager.HiddenAchievements (7) == -1) {
 			achivements [7].SetActive (false);
 		}
 	}
