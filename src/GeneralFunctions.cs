@@ -46,7 +46,6 @@ public class GeneralFunctions : MonoBehaviour
         gamePlayMusic.Pause();
         OnLoadSoundMusicOnOff();
         playerBackGroundMusic();
-        VibrateHandHeld();
         
         // The instance is set only after the audio and toggle setup above, so anything reading it
         // from another Awake may still see null.
@@ -551,13 +550,15 @@ public class GeneralFunctions : MonoBehaviour
             soundMusicTexts[1].text = "MUSIC OFF";
         }
 
-        if (GameManager.isVibroOnOff())
+        // A stored 1 is on, as EnemyScript reads it; a new player's missing key is on too, as
+        // LayFoundation then stores it.
+        if (PlayerPrefs.GetInt("Vibrate", 1) == 1)
         {
             vibrationImages[1].SetActive(false);
             vibrationImages[0].SetActive(true);
             vibrationText[0].text = "VIBRATION ON";
         }
-        else if (!GameManager.isVibroOnOff())
+        else
         {
             vibrationImages[0].SetActive(false);
             vibrationImages[1].SetActive(true);
@@ -606,7 +607,8 @@ public class GeneralFunctions : MonoBehaviour
     }
 
     /// <summary>
-    /// This writes back the current vibration state and updates its icon and label.
+    /// The vibration button: it switches the stored setting (1 on, 0 off) and updates its icon and
+    /// label.
     /// </summary>
     public void VibrateHandHeld()
     {
