@@ -92,6 +92,15 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void SavedGoldAbove99999IsCapped ()
+	{
+		FirstLaunchIntoRun ();
+		RelaunchWith ("TotalMoney", 150000);
+		Play ("wait 0.1");
+		Assert.Equal (99999, GameManager.getTotalMoney ());
+	}
+
+	[Fact]
 	public void TheFreeGiftGivesGoldThenTheButtonCountsDownTenMinutes ()
 	{
 		RelaunchHome ();

@@ -18,7 +18,8 @@ public class RunTests : GameTest
 		float roadY = All ("Road") [0].transform.position.y;
 		Play ("wait 1");
 		Assert.True (All ("Road") [0].transform.position.y < roadY);
-		Play ("wait 15");
+		WaitUntil (() => All ("Bridge").Length > 0, 10);
+		Play ("wait 6");
 		Assert.NotEmpty (All ("Enemy"));
 		Assert.NotEmpty (All ("Missile"));
 		WaitUntil (() => GameManager.totalDistance >= 10, 30);
