@@ -32,8 +32,6 @@ namespace UnityEngine
 				return target;
 			return new Vector2 (current.x + dx / dist * maxDistanceDelta, current.y + dy / dist * maxDistanceDelta);
 		}
-
-		public override string ToString () { return "(" + x.ToString ("0.00") + ", " + y.ToString ("0.00") + ")"; }
 	}
 
 	public struct Vector3
@@ -77,8 +75,6 @@ namespace UnityEngine
 		public override bool Equals (object other) { return other is Vector3 && this == (Vector3)other; }
 
 		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () << 2 ^ z.GetHashCode () >> 2; }
-
-		public override string ToString () { return "(" + x.ToString ("0.00") + ", " + y.ToString ("0.00") + ", " + z.ToString ("0.00") + ")"; }
 	}
 
 	public struct Quaternion
