@@ -89,7 +89,7 @@ public static class Scene
 		return g.AddComponent<Button> ();
 	}
 
-	static GameObject Sprite (string name, GameObject parent, string sprite, float width = 0, float height = 0)
+	static GameObject SpriteObject (string name, GameObject parent, string sprite, float width = 0, float height = 0)
 	{
 		GameObject g = Obj (name, parent);
 		g.AddComponent<SpriteRenderer> ().sprite = new Sprite (sprite);
@@ -179,29 +179,29 @@ public static class Scene
 		// The road, the player's car and what it carries.
 		Sprite[] items = Sprites (ItemName, 14);
 		GameObject parentCar = Obj ("PlayerCarParent", null, 0, -3.3f);
-		GameObject car = Sprite ("PlayerCar", parentCar, "CAR1", 0.6f, 1.2f);
+		GameObject car = SpriteObject ("PlayerCar", parentCar, "CAR1", 0.6f, 1.2f);
 		car.tag = "Player";
 		PlayerScript player = car.AddComponent<PlayerScript> ();
-		player.singleBullet = Sprite ("SingleGun", car, "GUN1");
-		player.doubleBullet = Sprite ("DoubleGun", car, "GUN5");
+		player.singleBullet = SpriteObject ("SingleGun", car, "GUN1");
+		player.doubleBullet = SpriteObject ("DoubleGun", car, "GUN5");
 		player.doubleBullet.SetActive (false);
-		player.playerShadowObject = Sprite ("Shadow", car, "carShadow");
+		player.playerShadowObject = SpriteObject ("Shadow", car, "carShadow");
 		player.itemArray = items;
 		player.speedx2CarEffect = Sprites (i => "Speedx2Car" + (i + 1), 7);
 		player.healthImg = Picture ("HealthBar", hud);
 		play.parentPlayerCar = parentCar;
 		play.playerCar = car;
 		play.demoBulletObject = Obj ("GunPoint", car, 0, 0.8f).transform;
-		play.magnetEffect = Sprite ("MagnetEffect", car, "magnet", 5f, 8f);
+		play.magnetEffect = SpriteObject ("MagnetEffect", car, "magnet", 5f, 8f);
 		play.magnetEffect.SetActive (false);
-		play.speedx2Effect = Sprite ("Speedx2Effect", car, "speedx2", 1f, 1.6f);
-		player.speedx2CarEffectObject = Sprite ("Speedx2CarEffect", play.speedx2Effect, "Speedx2Car1");
+		play.speedx2Effect = SpriteObject ("Speedx2Effect", car, "speedx2", 1f, 1.6f);
+		player.speedx2CarEffectObject = SpriteObject ("Speedx2CarEffect", play.speedx2Effect, "Speedx2Car1");
 		play.speedx2Effect.SetActive (false);
-		play.roofGun = Sprite ("RoofGun", car, "roofGun");
+		play.roofGun = SpriteObject ("RoofGun", car, "roofGun");
 		play.directionLeft = Obj ("LeftGun", play.roofGun, -0.3f, 0.2f).transform;
 		play.directionRight = Obj ("RightGun", play.roofGun, 0.3f, 0.2f).transform;
 		play.roofGun.SetActive (false);
-		play.bombEffect = Sprite ("BombEffect", null, "bomb", 7f, 14f);
+		play.bombEffect = SpriteObject ("BombEffect", null, "bomb", 7f, 14f);
 		play.bombEffect.transform.position = new Vector3 (0, 3, 0);
 		play.bombEffect.SetActive (false);
 		play.randomPowerup = Each (4, i => Picture (new[] { "RandomHealth", "RandomMagnet", "RandomBomb", "RandomRoofGun" } [i], hud, false).gameObject);
@@ -214,9 +214,9 @@ public static class Scene
 		hider.AddComponent<EnemyCarHider> ();
 
 		// Prefabs.
-		play.roadObject = Engine.Prefab (Sprite ("Road", null, "road"));
-		play.bridgeObject = Engine.Prefab (Sprite ("Bridge", null, "bridge"));
-		play.explosionObject = Sprite ("Explosion", null, "explosion");
+		play.roadObject = Engine.Prefab (SpriteObject ("Road", null, "road"));
+		play.bridgeObject = Engine.Prefab (SpriteObject ("Bridge", null, "bridge"));
+		play.explosionObject = SpriteObject ("Explosion", null, "explosion");
 		play.explosionObject.AddComponent<Animator> ();
 		Engine.Prefab (play.explosionObject);
 
@@ -224,10 +224,10 @@ public static class Scene
 		enemy.tag = "enemy";
 		enemy.AddComponent<BoxCollider2D> ().size = new Vector2 (0.8f, 1.4f);
 		EnemyScript enemyScript = enemy.AddComponent<EnemyScript> ();
-		enemyScript.enemyObject = Sprite ("EnemyCar", enemy, "Enemy2");
-		enemyScript.shadowObject = Sprite ("Shadow", enemy, "EnemyShadow2");
+		enemyScript.enemyObject = SpriteObject ("EnemyCar", enemy, "Enemy2");
+		enemyScript.shadowObject = SpriteObject ("Shadow", enemy, "EnemyShadow2");
 		enemyScript.emptyObject = Obj ("HealthBarHolder", enemy, false);
-		enemyScript.healthObject = Sprite ("HealthFill", enemyScript.emptyObject, "health");
+		enemyScript.healthObject = SpriteObject ("HealthFill", enemyScript.emptyObject, "health");
 		// Cars 3, 5 and 9 are the taxi, the sports car and the mixer truck.
 		enemyScript.totalSpriteRanderer = Sprites (i => "Enemy" + (i + 2), 10);
 		enemyScript.totalShadowSprite = Sprites (i => "EnemyShadow" + (i + 2), 10);
@@ -239,29 +239,29 @@ public static class Scene
 		BulletScript bulletScript = bullet.AddComponent<BulletScript> ();
 		bulletScript.bulletSprite = Sprites (i => "bullet" + (i + 1), 4);
 		bulletScript.singleBullet = Obj ("Single", bullet);
-		Sprite ("Body", bulletScript.singleBullet, "bullet1");
+		SpriteObject ("Body", bulletScript.singleBullet, "bullet1");
 		bulletScript.doubleBullet = Obj ("Double", bullet, false);
-		Sprite ("Left", bulletScript.doubleBullet, "bullet2").transform.localPosition = new Vector3 (-0.1f, 0, 0);
-		Sprite ("Right", bulletScript.doubleBullet, "bullet2").transform.localPosition = new Vector3 (0.1f, 0, 0);
+		SpriteObject ("Left", bulletScript.doubleBullet, "bullet2").transform.localPosition = new Vector3 (-0.1f, 0, 0);
+		SpriteObject ("Right", bulletScript.doubleBullet, "bullet2").transform.localPosition = new Vector3 (0.1f, 0, 0);
 		play.bulletObject = Engine.Prefab (bullet);
 
-		GameObject roofBullet = Sprite ("RoofBullet", null, "roofBullet", 0.2f, 0.2f);
+		GameObject roofBullet = SpriteObject ("RoofBullet", null, "roofBullet", 0.2f, 0.2f);
 		roofBullet.AddComponent<RoofBulletScript> ();
 		play.roofBullet = Engine.Prefab (roofBullet);
 
-		GameObject block = Faller (Sprite ("RoadBlock", null, "roadBlock", 1f, 0.5f), 0.3f);
+		GameObject block = Faller (SpriteObject ("RoadBlock", null, "roadBlock", 1f, 0.5f), 0.3f);
 		block.AddComponent<RoadBlock> ();
 		play.obstructObject = Engine.Prefab (block);
 
 		GameObject missile = Faller (Obj ("Missile", null), 0.5f);
 		missile.AddComponent<MissileScript> ();
-		GameObject rocket = Sprite ("Rocket", missile, "missile", 0.3f, 0.8f);
+		GameObject rocket = SpriteObject ("Rocket", missile, "missile", 0.3f, 0.8f);
 		rocket.transform.localPosition = new Vector3 (0, 6, 0);
 		rocket.AddComponent<EachMissileScript> ();
 		play.missileObject = Engine.Prefab (missile);
 
 		string[] powerups = { "HealthPowerup", "MagnetPowerup", "Gold", "Speedx2Powerup", "BombPowerup", "Speedx1Powerup", "RoofGunPowerup" };
-		play.powerupObject = Each (7, i => Engine.Prefab (Faller (Sprite (powerups [i], null, powerups [i], 0.5f, 0.5f), i == 2 ? 1f : 0.5f)));
+		play.powerupObject = Each (7, i => Engine.Prefab (Faller (SpriteObject (powerups [i], null, powerups [i], 0.5f, 0.5f), i == 2 ? 1f : 0.5f)));
 		play.powerupObject [2].AddComponent<CashScript> ();
 
 		// The in-game display: gold, health and the level's progress bar.
@@ -278,7 +278,7 @@ public static class Scene
 		informer.carSprites = Sprites (i => "ProgressCar" + (i + 1), 7);
 		informer.baseLevel = Label ("BaseLevel", progress, "");
 		informer.nextLevel = Label ("NextLevel", progress, "");
-		GameObject flag = Faller (Sprite ("Flag", null, "flag", 6f, 0.5f), 0.5f);
+		GameObject flag = Faller (SpriteObject ("Flag", null, "flag", 6f, 0.5f), 0.5f);
 		flag.transform.position = new Vector3 (0, 8, 0);
 		flag.AddComponent<FlagForGameOver> ();
 		informer.flagObject = Engine.Prefab (flag);

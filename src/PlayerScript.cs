@@ -67,7 +67,7 @@ public class PlayerScript : MonoBehaviour
 		newValue = Mathf.Clamp ((float)damage / health, 0f, 1f);
 		SmoothOutTransition (false, 0);
 		if (damage <= 0 && !GameManager.isGameOver) {
-			GameObject go = Instantiate (GamePlayManager.instance.explosionObject, transform.position, transform.rotation);
+			Instantiate (GamePlayManager.instance.explosionObject, transform.position, transform.rotation);
 			if (GameManager.isSoundOnOff () && (GeneralFunctions.instance.blastCarSound)) {
 				AudioSource.PlayClipAtPoint (GeneralFunctions.instance.blastCarSound, Camera.main.transform.position);
 			}
