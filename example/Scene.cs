@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -30,6 +31,9 @@ public static class Scene
 		Engine.Load ();
 	}
 
+	// The buttons that the game turns off, by the call that each one's OnClick makes.
+	static Dictionary<string, Button> buttons = new Dictionary<string, Button> ();
+
 	public static GameObject Find (string name)
 	{
 		return Array.Find (Engine.SceneObjects (), g => g.name == name);
@@ -40,9 +44,16 @@ public static class Scene
 		return Find (name).GetComponent<T> ();
 	}
 
-	// What a UI button's OnClick does: calls the method on the scene's component of that type.
+	// What a UI button's OnClick does: calls the method on the scene's component of that type,
+	// unless the button that makes this call is not interactable or not active, as in Unity.
 	public static void Click (string typeAndMethod, string arg)
 	{
+		Button button;
+		string call = typeAndMethod + (arg == null ? "" : " " + arg);
+		if (buttons.TryGetValue (call, out button) && !(button.IsInteractable () && button.gameObject.activeInHierarchy)) {
+			Engine.Write ("click " + call + ": its button can't be pressed now");
+			return;
+		}
 		string[] parts = typeAndMethod.Split ('.');
 		Type type = typeof(GameManager).Assembly.GetType (parts [0]);
 		Component target = null;
@@ -89,6 +100,12 @@ public static class Scene
 		return g.AddComponent<Button> ();
 	}
 
+	static Button Tie (Button button, string call)
+	{
+		buttons [call] = button;
+		return button;
+	}
+
 	static GameObject SpriteObject (string name, GameObject parent, string sprite, float width = 0, float height = 0)
 	{
 		GameObject g = Obj (name, parent);
@@ -129,6 +146,7 @@ public static class Scene
 
 	static void Build ()
 	{
+		buttons.Clear ();
 		GameObject camera = Obj ("Main Camera", null);
 		camera.tag = "MainCamera";
 		camera.transform.position = new Vector3 (0, 0, -10);
@@ -173,7 +191,7 @@ public static class Scene
 		general.cashCollectedSound = new AudioClip ("cashCollected");
 		general.unlockCarSound = new AudioClip ("unlockCar");
 		general.bgMusic = new[] { new AudioClip ("menuMusic1"), new AudioClip ("menuMusic2") };
-		general.showVideoAds = ButtonOf ("2xVideoButton", result);
+		general.showVideoAds = Tie (ButtonOf ("2xVideoButton", result), "GeneralFunctions.buttonClicked videoAds");
 		general.videoImage = general.showVideoAds.image;
 
 		// The road, the player's car and what it carries.
@@ -291,7 +309,7 @@ public static class Scene
 		RankPanelScript rankPanelScript = rankPanel.AddComponent<RankPanelScript> ();
 		rankPanelScript.rank = Label ("RankPanelRank", rankPanel);
 		rankPanelScript.information = Label ("RankPanelInformation", rankPanel, "");
-		rewards.rewardButton = ButtonOf ("RewardButton", home);
+		rewards.rewardButton = Tie (ButtonOf ("RewardButton", home), "Rewards.RewardClick");
 		rewards.timerText = Label ("RewardTimer", rewards.rewardButton.gameObject, "");
 		rewards.animator = rewards.rewardButton.gameObject.AddComponent<Animator> ();
 
@@ -304,10 +322,12 @@ public static class Scene
 		purchase.Scrollbar = Each (2, i => Obj (i == 0 ? "GunScroll" : "CarScroll", shop).AddComponent<ScrollRect> ());
 		purchase.scrollBarContent = Each (2, i => (RectTransform)Obj (i == 0 ? "GunContent" : "CarContent", purchase.Scrollbar [i].gameObject).transform);
 		purchase.items = Each (14, i => Obj (ItemName (i), purchase.scrollBarContent [i / 7].gameObject, 0, -3 * (i % 7)));
-		purchase.priceText = Each (14, i => Label ("Price", purchase.items [i], "").gameObject);
+		// Each item's price as typed in the scene: PurchaseManager's gun prices, then its car prices.
+		int[] prices = { 1000, 5000, 10000, 16000, 22000, 25000, 35000, 1000, 5500, 10500, 15000, 18000, 25000, 30000 };
+		purchase.priceText = Each (14, i => Label ("Price", purchase.items [i], prices [i].ToString ()).gameObject);
 		purchase.goldImage = Each (14, i => Picture ("Gold", purchase.items [i]).gameObject);
 		purchase.buttonBackground = Each (14, i => Picture ("ButtonBackground", purchase.items [i]).gameObject);
-		purchase.buttons = Each (14, i => ButtonOf ("Button", purchase.items [i]));
+		purchase.buttons = Each (14, i => Tie (ButtonOf ("Button", purchase.items [i]), "PurchaseManager.ButtonManager " + i));
 		purchase.buttonText = Each (14, i => Label ("ButtonText", purchase.buttons [i].gameObject, "BUY"));
 		purchase.selectedText = Each (14, i => Label ("SelectedText", purchase.items [i], "SELECTED", false));
 		rotator.images = Each (14, i => Picture ("Icon", purchase.items [i]));
@@ -322,7 +342,8 @@ public static class Scene
 		UpgradeManager upgrades = panels [10].AddComponent<UpgradeManager> ();
 		string[] rows = { "2x", "health", "magnet", "roofGun", "bomb" };
 		upgrades.upgradeContents = Each (5, i => Obj (rows [i], panels [10]));
-		upgrades.upgradeButtons = Each (5, i => ButtonOf ("UpgradeButton", upgrades.upgradeContents [i]).gameObject);
+		// The last row is the gold value's: SetDetails knows it as "bomb", the buttons buy "gold".
+		upgrades.upgradeButtons = Each (5, i => Tie (ButtonOf ("UpgradeButton", upgrades.upgradeContents [i]), "UpgradeManager.ManageUpgrade " + (i < 4 ? rows [i] : "gold")).gameObject);
 		upgrades.upgradeText = Each (5, i => Label ("UpgradeText", upgrades.upgradeContents [i], ""));
 		upgrades.priceText = Each (5, i => Label ("UpgradePrice", upgrades.upgradeContents [i], ""));
 		upgrades.detailsText = Each (5, i => Label ("Details", upgrades.upgradeContents [i], "UPGRADE"));
@@ -344,7 +365,7 @@ public static class Scene
 		gameOver.headerSprite = new[] { new Sprite ("GameOverHeader"), new Sprite ("LevelCompleteHeader") };
 		gameOver.buttonSprite = new[] { new Sprite ("GameOverButton"), new Sprite ("LevelCompleteButton") };
 		gameOver.giftBoxAnim = Obj ("GiftBox", result).AddComponent<Animator> ();
-		Button[] resultButtons = { ButtonOf ("RetryButton", result), ButtonOf ("OkButton", result) };
+		Button[] resultButtons = { Tie (ButtonOf ("RetryButton", result), "GeneralFunctions.buttonClicked retry"), Tie (ButtonOf ("OkButton", result), "GeneralFunctions.buttonClicked okayBtn") };
 		rankMaster.gameOverButtons = resultButtons;
 		Label ("RewardText", panels [14]).gameObject.AddComponent<TextAnimator> ();
 
@@ -381,14 +402,15 @@ public static class Scene
 		quests.message.AddComponent<StopMessageAnimation> ();
 		quests.gridLayoutGroup = questPanel.AddComponent<GridLayoutGroup> ();
 		quests.achivements = Each (8, i => claimRows [i + 2]);
-		quests.questText = Each (10, i => Label ("QuestText", claimRows [i], ""));
+		// The gun and car rows' texts are set here; the code sets the others.
+		quests.questText = Each (10, i => Label ("QuestText", claimRows [i], i == 8 ? "Buy GUN7" : i == 9 ? "Buy CAR7" : ""));
 		quests.progressText = Each (10, i => Label ("ProgressText", claimRows [i], ""));
 		quests.progressBar = Each (10, i => Picture ("ProgressBar", claimRows [i]));
 		foreach (Image bar in quests.progressBar)
 			bar.fillAmount = 0;
 		// The gun and car rewards are set here; the code sets the others.
 		quests.priceText = Each (10, i => Label ("Reward", claimRows [i], i < 8 ? "0" : "1000"));
-		quests.claimButton = Each (10, i => ButtonOf ("ClaimButton", claimRows [i]));
+		quests.claimButton = Each (10, i => Tie (ButtonOf ("ClaimButton", claimRows [i]), "Quests.ClaimReward " + i));
 		quests.claimImage = Each (10, i => quests.claimButton [i].image);
 		quests.tickMark = Each (2, i => Obj ("Tick", claimRows [i]));
 		quests.contentImage = Each (2, i => Picture ("QuestIcon", claimRows [i]));

@@ -719,11 +719,11 @@ public class Quests : MonoBehaviour
 
 	void SwapAchievementsWhenReady()
 	{
-		// Achievement i is paired with claimButton[i], so claimButton needs at least as many
-		// entries as achivements. Claimable rows move to the top each frame.
+		// Achievement i is paired with claimButton[i + 2], its claim number, so claimButton needs
+		// two more entries than achivements. Claimable rows move to the top each frame.
 		for (int i = 0; i < achivements.Length; i++) {
 
-			if (claimButton [i].interactable) {
+			if (claimButton [i + 2].interactable) {
 				achivements [i].transform.SetAsFirstSibling ();
 			} else 
 			{

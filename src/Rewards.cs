@@ -51,7 +51,7 @@ public class Rewards : MonoBehaviour
                 // "02m 05s".
                 secondsLeft -= (int)secondsLeft / 3600 * 3600;
                 s += ((int)secondsLeft / 60).ToString("00") + "m ";
-                s += (secondsLeft % 60).ToString("00") + "s ";
+                s += ((int)secondsLeft % 60).ToString("00") + "s ";
                 timerText.text = s;
             }
         }

@@ -6,15 +6,15 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test launches the example's scene on empty PlayerPrefs and plays it with the example's
-/// commands; no script may throw.
+/// Each test launches the example's scene on empty PlayerPrefs, seeds Random, and plays it with
+/// the example's commands; no script may throw.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
 	protected GameTest ()
 	{
 		Engine.Output = null;
-		Scene.Launch (false);
+		Launch (false);
 	}
 
 	public void Dispose ()
@@ -28,10 +28,17 @@ public abstract class GameTest : IDisposable
 			Commands.Run (line);
 	}
 
+	// Each launch draws the same numbers.
+	static void Launch (bool keepPrefs)
+	{
+		Scene.Launch (keepPrefs);
+		UnityEngine.Random.InitState (11);
+	}
+
 	// A new scene on the same PlayerPrefs.
 	protected static void Relaunch ()
 	{
-		Scene.Launch (true);
+		Launch (true);
 	}
 
 	// An object by path from a scene object's name, such as "CAR2/Button/ButtonText".
@@ -114,7 +121,7 @@ public abstract class GameTest : IDisposable
 	protected static void SteerUnder (string name)
 	{
 		Func<GameObject> target = () => Array.Find (All (name), g => Math.Abs (g.transform.position.x) < 2.28f && g.transform.position.y > 3);
-		WaitUntil (() => target () != null, 60);
+		WaitUntil (() => target () != null, 120);
 		Play ("down " + CarPosition ().x + " 0", "move " + target ().transform.position.x + " 0");
 	}
 

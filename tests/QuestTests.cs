@@ -11,7 +11,7 @@ public class QuestTests : GameTest
 		foreach ((string key, int value) in saved)
 			PlayerPrefs.SetInt (key, value);
 		Relaunch ();
-		Play ("wait 0.1");
+		Play ("wait 0.1", "open QuestPanel");
 	}
 
 	[Fact]
@@ -57,7 +57,7 @@ public class QuestTests : GameTest
 		Assert.Equal ("Destroy 150 Mixer Truck", Text ("Achievement3/QuestText"));
 		PlayerPrefs.SetInt ("destroyedTrucks", 150);
 		Relaunch ();
-		Play ("wait 0.1", "click Quests.ClaimReward 3");
+		Play ("wait 0.1", "open QuestPanel", "click Quests.ClaimReward 3");
 		Assert.Equal (gold + 1000 + 1350, GameManager.getTotalMoney ());
 	}
 
@@ -70,10 +70,21 @@ public class QuestTests : GameTest
 	}
 
 	[Fact]
+	public void AClaimableAchievementIsTheFirstAchievementRow ()
+	{
+		LaunchWith (("destroyedTaxi", 100));
+		Transform panel = Obj ("QuestPanel").transform;
+		int i = 0;
+		while (!panel.GetChild (i).gameObject.name.StartsWith ("Achievement"))
+			i++;
+		Assert.Equal ("Achievement4", panel.GetChild (i).gameObject.name);
+	}
+
+	[Fact]
 	public void TheGunAchievementFillsItsOwnBarAndStaysHiddenOnceClaimed ()
 	{
 		LaunchWith (("TotalMoney", 35000));
-		Play ("click PurchaseManager.ButtonManager 6", "click PurchaseManager.ConfirmationManager true", "wait 0.1");
+		Play ("open ShopPanel", "click PurchaseManager.ButtonManager 6", "click PurchaseManager.ConfirmationManager true", "wait 0.1");
 		Assert.Equal (1f, Obj ("Achievement8/ProgressBar").GetComponent<UnityEngine.UI.Image> ().fillAmount);
 		Assert.Equal ("1", Text ("NotificationText"));
 		Play ("click Quests.ClaimReward 8");

@@ -17,7 +17,9 @@ public class ResultTests : GameTest
 		Assert.Equal ("2", Text ("NextRank"));
 		Assert.Equal ("16m", Text ("Divisor1"));
 		Assert.Equal ("50m", Text ("FinalDistance"));
-		Assert.False (Obj ("RetryButton").GetComponent<UnityEngine.UI.Button> ().interactable);
+		Play ("click GeneralFunctions.buttonClicked retry");
+		Assert.True (Active ("ResultScenePanel"));
+		Assert.Equal (1, Lines ("click GeneralFunctions.buttonClicked retry: "));
 		WaitUntil (() => Active ("RankUpRewardPanel"), 20);
 		Assert.Equal (1f, Obj ("RankProgressBar").GetComponent<UnityEngine.UI.Image> ().fillAmount);
 		Assert.Equal (2, PlayerPrefs.GetInt ("CurrentRank"));

@@ -194,11 +194,12 @@ public class RunTests : GameTest
 		WaitUntil (() => GameManager.totalMoney > 0, 30);
 		Play ("click GeneralFunctions.GoHome true");
 		int gold = GameManager.totalMoney;
+		WaitUntil (() => Active ("ResultScenePanel"), 2);
+		Play ("click GeneralFunctions.buttonClicked videoAds");
+		Assert.Equal (1, Lines ("Ad: video shown"));
 		WaitUntil (() => Lines ("Ad: incentivized") == 1, 3);
 		Assert.Equal (2 * gold, GameManager.totalMoney);
 		Assert.Equal (2 * gold, GameManager.getTotalMoney ());
 		Assert.Equal (2000 + 2 * gold, GameManager.getGrantTotalMoney ());
-		Play ("click GeneralFunctions.buttonClicked videoAds");
-		Assert.Equal (1, Lines ("Ad: video shown"));
 	}
 }
