@@ -31,7 +31,7 @@ public static class Scene
 		Engine.Load ();
 	}
 
-	// The buttons that the game turns off, by the call that each one's OnClick makes.
+	// The buttons that the game turns off or hides, by the call that each one's OnClick makes.
 	static Dictionary<string, Button> buttons = new Dictionary<string, Button> ();
 
 	public static GameObject Find (string name)
