@@ -11,7 +11,7 @@ public class CashScript : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GetComponent<Rigidbody2D> ().velocity = new Vector2 (transform.position.x + Random.Range (-2.5f, 2.5f), transform.position.y + Random.Range (3f, 5f));
+		GetComponent<Rigidbody2D> ().velocity = new Vector2 (Random.Range (-2.5f, 2.5f), Random.Range (3f, 5f));
 		isMagnetDetect = false;
 	}
 

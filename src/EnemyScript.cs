@@ -17,6 +17,7 @@ public class EnemyScript : MonoBehaviour
 	public int damageAdder;
 	public int dividentNo;
 	public int carNo;
+	int gunNo;
 	bool isCMS;
 	bool isBlast;
 	public int damage = 3;
@@ -83,8 +84,9 @@ public class EnemyScript : MonoBehaviour
 		dividentNo = damage;
 		isCMS = false;
 		isBlast = false;
-		// Clears the shared flag. Recomputing resets damage to full.
-		GameManager.check = false;
+		// Each car keeps the gun it was set for, so every car recomputes once per gun change.
+		// Recomputing resets damage to full.
+		gunNo = selectedGun;
 
 	}
 
@@ -93,7 +95,7 @@ public class EnemyScript : MonoBehaviour
 	{
 		enemyObject.layer = 0;
 		shadowObject.layer = 0;
-		if (GameManager.check) {
+		if (GameManager.check && gunNo != GameManager.getUserSelectedGUN ()) {
 			SetEnemyCarHealth (GameManager.getUserSelectedGUN ());
 		}
 		if (GameManager.isDestroy) {

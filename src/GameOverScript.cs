@@ -31,6 +31,7 @@ public class GameOverScript : MonoBehaviour {
 	public Sprite[] buttonSprite;
 
 	public Animator giftBoxAnim;
+	Coroutine fill;
 
 	void OnEnable() {
 		// Adds both pending rewards on each enable. OnDisable zeroes them, so the same reward is
@@ -107,16 +108,18 @@ public class GameOverScript : MonoBehaviour {
 	
 	public void FillDistanceBar() {
 		newValue = PlayerPrefs.GetFloat("RankFillAmount");
-		// The bar always restarts from empty.
-		StartCoroutine(FadeOut(0.0f, newValue, 10.0f));
+		// The bar always restarts from empty, and a fill still running is stopped first.
+		if(fill != null)
+			StopCoroutine(fill);
+		fill = StartCoroutine(FadeOut(0.0f, newValue, 10.0f));
 	}
 	
 	IEnumerator FadeOut(float start, float finish, float time) {
 		
 		this.fillerImage.fillAmount = start;
-		while(this.fillerImage.fillAmount < finish) {
+		while(this.fillerImage.fillAmount < finish - 0.001f) {
 			// Lerp moves a fraction of the remaining gap each frame, so the fill slows as it nears
-			// the target.
+			// the target; the loop ends within 0.001 of it, which Lerp alone never quite reaches.
 			this.fillerImage.fillAmount = Mathf.Lerp(this.fillerImage.fillAmount, finish, Time.deltaTime * speed);
 			yield return new WaitForEndOfFrame();
 

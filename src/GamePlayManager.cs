@@ -82,9 +82,8 @@ public class GamePlayManager : MonoBehaviour {
 				GeneralFunctions.instance.popupBG[1].SetActive(true);
 				deltaMousePos = 0;
 			}
-			// The bounds are strict, so once the car is clamped to an edge it stops being
-			// repositioned until it moves back inside.
-			if (playerPosX.x > -2.28f && playerPosX.x < 2.28f) {
+			// The bounds include the edges, so a car clamped to an edge reaches the outer lane.
+			if (playerPosX.x >= -2.28f && playerPosX.x <= 2.28f) {
 			parentPlayerCar.transform.position = new Vector3(playerPosX.x,playerCar.transform.position.y,playerCar.transform.position.z);
 			}
 
@@ -139,10 +138,11 @@ public class GamePlayManager : MonoBehaviour {
 				GameObject enemyPrefab = (GameObject)enemyCarArrayList [j];
 				enemyPrefab.transform.Translate (new Vector2 (0, -Time.deltaTime * GameManager.enemyCarSpeed));
 				if (enemyPrefab.transform.position.y < -10f) {
-					// Removing during the forward loop skips the next car for one frame. The
-					// bullet loop below does the same.
+					// The index steps back, so the car that shifts into slot j still moves this
+					// frame. The bullet loop below does the same.
 					enemyCarArrayList.Remove (enemyPrefab);
 					Destroy (enemyPrefab);
+					j--;
 				}
 			}
 
@@ -152,6 +152,7 @@ public class GamePlayManager : MonoBehaviour {
 				if (bulletPrefab.transform.position.y > 5f) {
 					bulletArrayList.Remove (bulletPrefab);
 					Destroy (bulletPrefab);
+					k--;
 				}
 			}
 

@@ -201,12 +201,11 @@ public class GeneralFunctions : MonoBehaviour
     /// </summary>
     private void CheckForExitPress()
     {
-        // Menu and Home are read with GetKey, so they stay true on every frame the key is held.
-        // Only Menu is blocked by isExitPress.
-        if ((!isExitPress && Input.GetKey(KeyCode.Menu)) || (Input.GetKeyDown(KeyCode.Escape) || Input.GetKey(KeyCode.Home)))
+        // Menu is read with GetKey, so it stays true on every frame the key is held, and
+        // isExitPress blocks it.
+        if ((!isExitPress && Input.GetKey(KeyCode.Menu)) || (Input.GetKeyDown(KeyCode.Escape) || Input.GetKeyDown(KeyCode.Home)))
         {
-            if (popupBG[0].activeSelf)
-                homeScreenActiveFlag = true;
+            homeScreenActiveFlag = popupBG[0].activeSelf;
             otherScreenActiveFlag = false;
 
             foreach (var screens in popupBG)
@@ -254,6 +253,7 @@ public class GeneralFunctions : MonoBehaviour
         else if (isFlag == false)
         {
             popupBG[2].SetActive(false);
+            exitScreenActiveFlag = false;
         }
 
         isExitPress = false;

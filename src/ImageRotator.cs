@@ -20,8 +20,7 @@ public class ImageRotator : MonoBehaviour
 
     void Start()
     {
-        // All four components are zero, so this is not the identity rotation.
-        originalRotation = new Quaternion(0, 0, 0, 0);
+        originalRotation = Quaternion.identity;
         IndexItems();
     }
 

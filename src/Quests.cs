@@ -130,10 +130,9 @@ public class Quests : MonoBehaviour
 		int progress1 = 0, progress2 = 0;
 		//check if current quest is under progress
 		//initiate new quest creation process
-		if (!updatePrevious && IsQuestReady() && allow)
+		if (IsQuestReady() && allow)
 		{
-			// IsQuestReady sets updatePrevious and allow as a side effect. With &&, it is called
-			// only once updatePrevious is already false.
+			// IsQuestReady runs on every call and sets updatePrevious and allow as a side effect.
 			progress1 = progress2 = 0;
 			// if YES then randomize quest numbers and save those in registery
 
@@ -397,11 +396,11 @@ public class Quests : MonoBehaviour
 		if (GameManager.IsQuestComplete ("destroyedTrucks") && !GameManager.IsQuestClaimed ("destroyedTrucks")&& !GameManager.IsNotified(3)) {
 			AddToNotificaionCount (3);
 		}
-		if (GameManager.IsQuestComplete ("destroyedYellowCar") && !GameManager.IsQuestClaimed ("destroyedYellowCar")&& !GameManager.IsNotified(4)) {
-			AddToNotificaionCount (4);
-		}
-		if (GameManager.IsQuestComplete ("destroyedTaxi") && !GameManager.IsQuestClaimed ("destroyedTaxi")&& !GameManager.IsNotified(5)) {
+		if (GameManager.IsQuestComplete ("destroyedYellowCar") && !GameManager.IsQuestClaimed ("destroyedYellowCar")&& !GameManager.IsNotified(5)) {
 			AddToNotificaionCount (5);
+		}
+		if (GameManager.IsQuestComplete ("destroyedTaxi") && !GameManager.IsQuestClaimed ("destroyedTaxi")&& !GameManager.IsNotified(4)) {
+			AddToNotificaionCount (4);
 		}
 		if (GameManager.IsQuestComplete ("roadBlockHit") && !GameManager.IsQuestClaimed ("roadBlockHit")&& !GameManager.IsNotified(6)) {
 			AddToNotificaionCount (6);

@@ -284,6 +284,11 @@ namespace UnityEngine
 					c.done = true;
 		}
 
+		public void StopCoroutine (Coroutine routine)
+		{
+			routine.done = true;
+		}
+
 		public static void print (object message)
 		{
 			Debug.Log (message);

@@ -75,6 +75,8 @@ public class MenuTests : GameTest
 		Assert.True (Active ("ConfirmationPanel"));
 		Play ("close ConfirmationPanel", "key Escape", "click GeneralFunctions.exitScene false");
 		Assert.False (Active ("ExitGameScenePanel"));
+		Play ("click GeneralFunctions.buttonClicked playGame", "down 0 0", "key Escape");
+		Assert.False (Active ("ExitGameScenePanel"));
 		Play ("key Escape", "click GeneralFunctions.exitScene true");
 		Assert.True (Engine.QuitRequested);
 	}

@@ -113,5 +113,9 @@ public class QuestTests : GameTest
 		Play ("wait 0.1");
 		Assert.Equal (2, GameManager.FetchQuestProgress ("Quest1"));
 		Assert.Equal (quest1, PlayerPrefs.GetInt ("quest1Number"));
+		// A day that ends while the game runs rolls the quests anew too.
+		Quests.instance.lastCreatedQuest = (ulong)DateTime.Now.AddHours (-25).Ticks;
+		Play ("wait 0.1");
+		Assert.Equal (0, GameManager.FetchQuestProgress ("Quest1"));
 	}
 }

@@ -35,7 +35,7 @@ public class RunTests : GameTest
 	{
 		FirstLaunchIntoRun ();
 		Play ("down 0 0", "move 2 0", "move 5 0", "wait 0.1");
-		Assert.Equal (2f, CarPosition ().x, 3);
+		Assert.Equal (2.28f, CarPosition ().x, 3);
 		Play ("move 4 0");
 		Assert.Equal (1.28f, CarPosition ().x, 3);
 	}
