@@ -17,7 +17,7 @@ public class GamePlayManager : MonoBehaviour {
 	public AudioClip gunFireSound,busterSound,missileSound,carUnlockSound;
 
 	public Vector3 playerPosX, previousPosition, currentpos;
-	float roadPosY,prevEnemyCarPos,enemySpeed,roadSpeed,prevBlockPosi,deltaMousePos,posiCheck;
+	float roadPosY,prevBlockPosi,savedEnemySpeed,savedRoadSpeed,prevEnemyCarPos,deltaMousePos;
 	bool flag;
 	GameObject exitPanel;
 	float bulletRate;
@@ -166,9 +166,9 @@ public class GamePlayManager : MonoBehaviour {
 		}
 	}
 	void landRoadCreated(){
-			GameObject secondInstantiate = Instantiate (roadObject, roadObject.transform.position, roadObject.transform.rotation);
-			secondInstantiate.transform.position = new Vector3 (0, roadPosY, 2);
-			roadArrayList.Add (secondInstantiate);
+			GameObject roadInstantiate = Instantiate (roadObject, roadObject.transform.position, roadObject.transform.rotation);
+			roadInstantiate.transform.position = new Vector3 (0, roadPosY, 2);
+			roadArrayList.Add (roadInstantiate);
 	}
 	/// <summary>
 	/// Picks one of five lanes and re-rolls until it differs from the last pick, so two enemy cars
@@ -177,24 +177,23 @@ public class GamePlayManager : MonoBehaviour {
 	float positionCarX(){
 		float []posis = {-2.28f, -1.17f, 0.0f, 1.1f, 2.28f};
 		float posi = posis[Random.Range(0, posis.Length)];
-		if (posi == prevBlockPosi) {
+		if (posi == prevEnemyCarPos) {
 			return positionCarX ();
 		}
-		posiCheck = posi;
-		prevBlockPosi = posiCheck;
+		prevEnemyCarPos = posi;
 		return posi;
 	}
 	float positionRoadBlockX(){
 		float []posis = {-3.45f, -2.27f, -1.05f, 0.12f, 1.35f};
 		float posi = posis[Random.Range(0, posis.Length)];
 		// Re-rolls only when the pick equals both the last block lane and the last car lane. Note
-		// that posiCheck holds car-lane values, which come from a different table.
-		if (posi == prevEnemyCarPos && posi == posiCheck)
+		// that prevEnemyCarPos holds car-lane values, which come from a different table.
+		if (posi == prevBlockPosi && posi == prevEnemyCarPos)
 		{
-			// Falls back to a car lane, which also updates prevBlockPosi and posiCheck.
+			// Falls back to a car lane, which also updates prevEnemyCarPos.
 			return positionCarX ();
 		}
-		prevEnemyCarPos = posi;
+		prevBlockPosi = posi;
 		return posi;
 	}
 
@@ -206,9 +205,9 @@ public class GamePlayManager : MonoBehaviour {
 			// A roll of 3 out of 13 makes a road block instead of a car, but only once roadSpeed
 			// has reached 5. Road blocks are not added to enemyCarArrayList, so this manager never
 			// moves or destroys them.
-			int y = Random.Range (0, 13);
+			int roll = Random.Range (0, 13);
 
-			if (y == 3 && GameManager.roadSpeed>=5) {
+			if (roll == 3 && GameManager.roadSpeed>=5) {
 				// This moves the prefab asset itself, and the instance copies that position.
 				obstructObject.transform.position = new Vector3 (positionRoadBlockX (), 12, 0);
 				GameObject enemyInstantiate = Instantiate (obstructObject, obstructObject.transform.position, obstructObject.transform.rotation);
@@ -297,8 +296,8 @@ public class GamePlayManager : MonoBehaviour {
 			GameManager.roadSpeed += 0.5f;
 			GameManager.enemyCarSpeed += 0.5f;
 			// These are the values restored after a speed boost.
-			enemySpeed+=0.5f;
-			roadSpeed+=0.5f;
+			savedEnemySpeed+=0.5f;
+			savedRoadSpeed+=0.5f;
 	}
 		GameManager.SetPerRunDistance(GameManager.totalDistance);
 		yield return new WaitForSeconds(2);
@@ -315,11 +314,11 @@ public class GamePlayManager : MonoBehaviour {
 	public IEnumerator waitForMissile() {
 		yield return new WaitForSeconds(15);
 		if (!GameManager.isGameOver) {
-			int y = Random.Range (0, 3);
+			int volley = Random.Range (0, 3);
 			if (missileSound && GameManager.isSoundOnOff() && !GameManager.isGameOver) {
 				AudioSource.PlayClipAtPoint (missileSound , Camera.main.transform.position);
 			}
-			if (y == 0) {
+			if (volley == 0) {
 				//demao missiles0
 				float []posis = {-1.5f, -0.5f,0.0f,0.5f};
 				int index = Random.Range (0, posis.Length);
@@ -330,14 +329,14 @@ public class GamePlayManager : MonoBehaviour {
 				GameObject missileInstantiate1 = Instantiate (missileObject, missileObject.transform.position, missileObject.transform.rotation);
 				missileInstantiate1.transform.position = new Vector3 (posis[index]+1, 0, 0);
 				missileInstantiate1.name = "Missile";
-			} else if (y == 1) {
+			} else if (volley == 1) {
 				//demao missiles1
 				float []posis = {-1.5f, -0.5f,0.0f,0.5f,1.5f};
 				int index = Random.Range (0, posis.Length);
 				GameObject missileInstantiate = Instantiate (missileObject, missileObject.transform.position, missileObject.transform.rotation);
 				missileInstantiate.transform.position = new Vector3 (posis[index], 0, 0);
 				missileInstantiate.name = "Missile";
-			} else if (y == 2) {
+			} else if (volley == 2) {
 				//demao missiles2
 				//left->right
 				GameObject missileInstantiate = Instantiate (missileObject, missileObject.transform.position, missileObject.transform.rotation);
@@ -410,8 +409,8 @@ public class GamePlayManager : MonoBehaviour {
 		// Missiles are suspended during the boost and restarted in waitForSpeedx2AfterEffect.
 		StopCoroutine ("waitForMissile");
 		// The current speeds are saved before the fixed boost speeds 20 and 23 overwrite them.
-		enemySpeed = GameManager.enemyCarSpeed;
-		roadSpeed = GameManager.roadSpeed;
+		savedEnemySpeed = GameManager.enemyCarSpeed;
+		savedRoadSpeed = GameManager.roadSpeed;
 		GameManager.enemyCarSpeed = 20;
 		GameManager.roadSpeed = 23;
 		StartCoroutine ("waitForSpeedx2Effect");
@@ -430,8 +429,8 @@ public class GamePlayManager : MonoBehaviour {
 		// handle.
 		StopCoroutine ("waitForSpeedx2Effect");
 		StartCoroutine ("waitForMissile");
-		GameManager.enemyCarSpeed = enemySpeed;
-		GameManager.roadSpeed = roadSpeed;
+		GameManager.enemyCarSpeed = savedEnemySpeed;
+		GameManager.roadSpeed = savedRoadSpeed;
 		yield return new WaitForSeconds (1);
 		speedx2Effect.SetActive (false);
 		GeneralFunctions.instance.isBoosterPowerup = false;
@@ -441,14 +440,14 @@ public class GamePlayManager : MonoBehaviour {
 
 	IEnumerator waitForRandomPowerCollect(){
 		// The range is 0 to 3, so randomPowerup needs at least 4 entries.
-		int no = Random.Range (0, 4);
-		randomPowerup [no].SetActive (true);
+		int powerIndex = Random.Range (0, 4);
+		randomPowerup [powerIndex].SetActive (true);
 
 		yield return new WaitForSeconds(1);
 
-		randomPowerup [no].SetActive (false);
+		randomPowerup [powerIndex].SetActive (false);
 
-		switch(no){
+		switch(powerIndex){
 		case 0 :
 			// Both branches make the same call.
 			if (GameManager.GetPowerUpValue("health") > 0) {
