@@ -18,7 +18,7 @@ public class EnemyScript : MonoBehaviour
 	public int dividentNo;
 	public int carNo;
 	int gunNo;
-	bool isCMS;
+	bool dropsExtraCash;
 	bool isBlast;
 	public int damage = 3;
 	void Awake ()
@@ -82,7 +82,7 @@ public class EnemyScript : MonoBehaviour
 		damage += GameManager.GetEnemyCarHealthAdder ();
 		// dividentNo keeps the full value as the denominator for the health bar.
 		dividentNo = damage;
-		isCMS = false;
+		dropsExtraCash = false;
 		isBlast = false;
 		// Each car keeps the gun it was set for, so every car recomputes once per gun change.
 		// Recomputing resets damage to full.
@@ -111,7 +111,7 @@ public class EnemyScript : MonoBehaviour
 			GamePlayManager.instance.enemyCarArrayList.Remove (this.gameObject);
 			// The "Enemy11" sprite drops three extra cash, four in total.
 			if (transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite.name.Equals ("Enemy11")) {
-				isCMS = true;
+				dropsExtraCash = true;
 			}
 			transform.GetChild (0).GetComponent<SpriteRenderer> ().enabled = false;
 			GetComponent<BoxCollider2D> ().enabled = false;
@@ -121,11 +121,11 @@ public class EnemyScript : MonoBehaviour
 			}
 			GameObject go = Instantiate (GamePlayManager.instance.explosionObject, gameObject.transform.position, gameObject.transform.rotation);
 			go.transform.SetParent (gameObject.transform);
-			GameObject gog = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
-			if (isCMS) {
-				GameObject gogg = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
-				GameObject goo = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
-				GameObject g = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			if (dropsExtraCash) {
+				Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+				Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+				Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
 
 			}
 
@@ -174,8 +174,8 @@ public class EnemyScript : MonoBehaviour
 			return;
 		}
 		// For example, 6 of 12 left gives a scale of 0.5.
-		float incider = (float)damage / (float)dividentNo;
-		healthObject.transform.localScale = new Vector2 (incider, 1);
+		float healthRatio = (float)damage / dividentNo;
+		healthObject.transform.localScale = new Vector2 (healthRatio, 1);
 	}
 
 	/// <summary>
@@ -217,21 +217,21 @@ public class EnemyScript : MonoBehaviour
 			speederIcon.name = "Speedx2Icon";
 			GeneralFunctions.instance.isBoosterPowerup = true;
 		} else if (random == 20 && !GeneralFunctions.instance.isBombPowerup) {
-			GameObject speederIcon = Instantiate (GamePlayManager.instance.powerupObject [4], gameObject.transform.position, gameObject.transform.rotation);
-			speederIcon.name = "BombIcon";
+			GameObject bombIcon = Instantiate (GamePlayManager.instance.powerupObject [4], gameObject.transform.position, gameObject.transform.rotation);
+			bombIcon.name = "BombIcon";
 			GeneralFunctions.instance.isBombPowerup = true;
 		} else if (random == 25 && !GeneralFunctions.instance.isSpeedx1Powerup && !GeneralFunctions.instance.isBoosterPowerup) {
-			GameObject speederIcon = Instantiate (GamePlayManager.instance.powerupObject [5], gameObject.transform.position, gameObject.transform.rotation);
-			speederIcon.name = "Speedx1Icon";
+			GameObject speedx1Icon = Instantiate (GamePlayManager.instance.powerupObject [5], gameObject.transform.position, gameObject.transform.rotation);
+			speedx1Icon.name = "Speedx1Icon";
 			GeneralFunctions.instance.isSpeedx1Powerup = true;
 		} else if (random == 30 && !GeneralFunctions.instance.isRoofGunPowerup)
 		{
-			GameObject speederIcon = Instantiate (GamePlayManager.instance.powerupObject [6], gameObject.transform.position, gameObject.transform.rotation);
-			speederIcon.name = "RoofGunIcon";
+			GameObject roofGunIcon = Instantiate (GamePlayManager.instance.powerupObject [6], gameObject.transform.position, gameObject.transform.rotation);
+			roofGunIcon.name = "RoofGunIcon";
 			GeneralFunctions.instance.isRoofGunPowerup = true;
 		}
 		else {
-			GameObject gog = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
 		}
 		// Taxi kills count toward Quest1 only while quest1 is 0, 1 or 2.
 		if (carNo == 3) {
@@ -250,10 +250,10 @@ public class EnemyScript : MonoBehaviour
 		// Extra cash: one for cars 5 to 7, two for car 8 and three for car 9, on top of the roll's
 		// drop.
 		if (carNo < 8 && carNo > 4) {
-			GameObject gog = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
 		} else if (carNo == 8) {
-			GameObject gog = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
-			GameObject gogg = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
 		} else if (carNo == 9) {
 			GameManager.SetQuestProgress ("destroyedTrucks", GameManager.FetchQuestProgress ("destroyedTrucks") + 1);
 			// Truck kills count toward Quest1 only while quest1 is 5 or 6.
@@ -261,9 +261,9 @@ public class EnemyScript : MonoBehaviour
 			
 				GameManager.SetQuestProgress ("Quest1", GameManager.FetchQuestProgress ("Quest1") + 1);
 			}
-			GameObject gog = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
-			GameObject gogg = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
-			GameObject goo = Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
+			Instantiate (GamePlayManager.instance.powerupObject [2], gameObject.transform.position, gameObject.transform.rotation);
 		}
 		GamePlayManager.instance.enemyCarArrayList.Remove (this.gameObject);
 		Destroy (this.gameObject, 1f);
