@@ -27,7 +27,7 @@ public class BarFiller : MonoBehaviour
 		// Bar names pick the filler count and parent. Car bars use rectTransform 7 to 13 and
 		// weapon bars use 0 to 6, with counts 1, 2, 3, 5, 7, 10 and 15.
 		foreach (GameObject obj in bars) {
-			switch (obj.name.ToString ()) {
+			switch (obj.name) {
 			case "Bar c1":
 				FillBar (1, fillerImage [1], rectTransform [7]);
 				break;

@@ -72,7 +72,7 @@ public class GeneralFunctions : MonoBehaviour
 
         // The menu treats the game as over until "playGame" clears this flag.
         GameManager.isGameOver = true;
-        Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // Started by string name so it can restart itself by the same name.
         StartCoroutine("waitForStartGame");

@@ -84,15 +84,15 @@ public class PurchaseManager : MonoBehaviour
             // Cars are indices 7 to 13.
             if (i < 14 && i > 6)
                 {
-                if (!GameManager.IsPurchased(item.name.ToString()) && IsCarSelected(i) == false)
+                if (!GameManager.IsPurchased(item.name) && IsCarSelected(i) == false)
                     {
                     ActivateContent(i);
                     }
-                else if (GameManager.IsPurchased(item.name.ToString()) && IsCarSelected(i) == false)
+                else if (GameManager.IsPurchased(item.name) && IsCarSelected(i) == false)
                     {
                     DeactivateContent(i);
                     }
-                else if (GameManager.IsPurchased(item.name.ToString()) && IsCarSelected(i) == true)
+                else if (GameManager.IsPurchased(item.name) && IsCarSelected(i) == true)
                     {
                     ScrollToSelectedItem(i);
                     SelectCar(i);
@@ -107,15 +107,15 @@ public class PurchaseManager : MonoBehaviour
             // Guns are indices 0 to 6.
             if (i < 7 && i > -1)
                 {
-                if (!GameManager.IsPurchased(item.name.ToString()) && IsGunSelected(i) == false)
+                if (!GameManager.IsPurchased(item.name) && IsGunSelected(i) == false)
                     {
                     ActivateContent(i);
                     }
-                else if (GameManager.IsPurchased(item.name.ToString()) && IsGunSelected(i) == false)
+                else if (GameManager.IsPurchased(item.name) && IsGunSelected(i) == false)
                     {
                     DeactivateContent(i);
                     }
-                else if (GameManager.IsPurchased(item.name.ToString()) && IsGunSelected(i) == true)
+                else if (GameManager.IsPurchased(item.name) && IsGunSelected(i) == true)
                     {                   
                     SelectGun(i);
                     }
@@ -290,7 +290,7 @@ public class PurchaseManager : MonoBehaviour
             DeactivatePanel(sureBuyPanel);
             // The item is found by its GameObject name, which must match one of the names in
             // PurchaseItem's switch.
-            PurchaseItem(items[retainIndex].name.ToString()); // gun and cars both
+            PurchaseItem(items[retainIndex].name); // gun and cars both
             }
         else
             {
@@ -522,8 +522,8 @@ public class PurchaseManager : MonoBehaviour
             // gun list and -8 for the car list.
             scrollBarContent[contentIndex].anchoredPosition =
                     new Vector2(contentIndex == 0 ? 8 : -8,
-                    ((Vector2)Scrollbar[contentIndex].transform.InverseTransformPoint(scrollBarContent[contentIndex].transform.position)).y
-                    - ((Vector2)Scrollbar[contentIndex].transform.InverseTransformPoint(scrollBarContent[contentIndex].transform.GetChild(positionYIndex).position)).y);
+                    Scrollbar[contentIndex].transform.InverseTransformPoint(scrollBarContent[contentIndex].transform.position).y
+                    - Scrollbar[contentIndex].transform.InverseTransformPoint(scrollBarContent[contentIndex].transform.GetChild(positionYIndex).position).y);
 
             }
 

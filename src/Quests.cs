@@ -415,7 +415,7 @@ public class Quests : MonoBehaviour
 	{
 		// The badge count lives only in this text, starting at "0". It is parsed as a short each
 		// time, so non-numeric text throws FormatException.
-		notificationText.text = (short.Parse((notificationText.text).ToString()) + 1).ToString();
+		notificationText.text = (short.Parse(notificationText.text) + 1).ToString();
 		GameManager.AddToNotificationCount (checkIndex , 1);
 	}
 	// increment notification count and set it to text UI
@@ -509,7 +509,7 @@ public class Quests : MonoBehaviour
 		ms = timeSinceLastCreatedQuest / 10000;
 		// Ticks are 100 ns, so dividing by 10,000 gives ms. For example, 23 hours elapsed gives
 		// 82,800,000 ms and 3,600 s left.
-		secondsLeft = (waitTime - (float)ms) / 1000;
+		secondsLeft = (waitTime - ms) / 1000;
 		// calculation to get logic flow as we wanted
 	}
 
@@ -524,9 +524,9 @@ public class Quests : MonoBehaviour
 		   ShowAnimatedMessage ();
 		   GameManager.SetQuestAsClaimed (claimType);
 		   // The gold paid is whatever priceText shows, so that text must be a plain integer.
-		   GameManager.setTotalMoney (GameManager.getTotalMoney() + int.Parse(priceText [claimNumber].text.ToString()));
-		   GameManager.setGrantTotalMoney (GameManager.getGrantTotalMoney() + int.Parse(priceText [claimNumber].text.ToString()));
-		   notificationText.text = (short.Parse((notificationText.text).ToString()) - 1).ToString();
+		   GameManager.setTotalMoney (GameManager.getTotalMoney() + int.Parse(priceText [claimNumber].text));
+		   GameManager.setGrantTotalMoney (GameManager.getGrantTotalMoney() + int.Parse(priceText [claimNumber].text));
+		   notificationText.text = (short.Parse(notificationText.text) - 1).ToString();
 			if (claimNumber != 0 && claimNumber != 1) {
 				if (claimNumber == 8 || claimNumber == 9) {
 					int indexAchievement;

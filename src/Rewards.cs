@@ -87,6 +87,6 @@ public class Rewards : MonoBehaviour
         // ms (10 minutes) and 300000 ms elapsed, secondsLeft is 300.
         timeDifference = (ulong)DateTime.Now.Ticks - lastRewardOpen;
         ms = timeDifference / 10000;
-        secondsLeft = (float)(waitTime - ms) / 1000;
+        secondsLeft = (waitTime - ms) / 1000;
     }
 }
