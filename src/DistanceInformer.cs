@@ -72,10 +72,10 @@ public class DistanceInformer : MonoBehaviour
 	/// </summary>
 	float Speed ()
 	{
-		float i = 1;
+		float multiplier = 1;
 		if (GameManager.IsSpeed2x ()) {
-			i = 2;
+			multiplier = 2;
 		}
-		return speed * i;
+		return speed * multiplier;
 	}
 }

@@ -30,7 +30,7 @@ public class FreeGiftBoxScript : MonoBehaviour
 
 	IEnumerator waitForWonPrice ()
 	{
-		StartCoroutine ("waitForBoxShrinking");
+		StartCoroutine ("waitForBoxWobbling");
 		yield return new WaitForSeconds (2f);
 		// The integer Range gives 5 to 19, so the reward is 125 to 475 in steps of 25.
 		freeRewards = 25 * UnityEngine.Random.Range (5, 20);
@@ -48,7 +48,7 @@ public class FreeGiftBoxScript : MonoBehaviour
 	/// Flips between +6 and -6 degrees every 0.05 seconds by restarting itself. It keeps running
 	/// until this component's object is disabled.
 	/// </summary>
-	IEnumerator waitForBoxShrinking ()
+	IEnumerator waitForBoxWobbling ()
 	{
 		yield return new WaitForSeconds (0.05f);
 		if (freeBox && (isRotatePlus)) {
@@ -59,6 +59,6 @@ public class FreeGiftBoxScript : MonoBehaviour
 			isRotatePlus = true;
 		}
 
-		StartCoroutine ("waitForBoxShrinking");
+		StartCoroutine ("waitForBoxWobbling");
 	}
 }

@@ -111,10 +111,10 @@ public class GameOverScript : MonoBehaviour {
 		// The bar always restarts from empty, and a fill still running is stopped first.
 		if(fill != null)
 			StopCoroutine(fill);
-		fill = StartCoroutine(FadeOut(0.0f, newValue, 10.0f));
+		fill = StartCoroutine(AnimateFill(0.0f, newValue, 10.0f));
 	}
 	
-	IEnumerator FadeOut(float start, float finish, float time) {
+	IEnumerator AnimateFill(float start, float finish, float time) {
 		
 		this.fillerImage.fillAmount = start;
 		while(this.fillerImage.fillAmount < finish - 0.001f) {

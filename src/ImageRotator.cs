@@ -37,10 +37,8 @@ public class ImageRotator : MonoBehaviour
 
     void IndexItems()
     {
-        {
-            selectedCarIndex = GameManager.getUserSelectedCAR();
-            selectedGunIndex = GameManager.getUserSelectedGUN();
-        }
+        selectedCarIndex = GameManager.getUserSelectedCAR();
+        selectedGunIndex = GameManager.getUserSelectedGUN();
     }
 
     public void RestoreRotation(int index)

@@ -48,9 +48,8 @@ public class RankUpAnimDataSetter : MonoBehaviour {
 
 	IEnumerator waitForWonPrice()
 	{
-		StartCoroutine ("waitForBoxShrinking");
-		float pauseTime = 2f;
-		yield return new WaitForSeconds(pauseTime);
+		StartCoroutine ("waitForBoxWobbling");
+		yield return new WaitForSeconds(2f);
 		// The reward uses the new rank, for example 100 * 3 = 300 at rank 3.
 		freeRewards = 100 * RankMaster.instance.FetchCurrentRank ();
 		PlayerPrefs.SetInt ("RankUpReward" , freeRewards);
@@ -61,17 +60,16 @@ public class RankUpAnimDataSetter : MonoBehaviour {
 		GoldImage.gameObject.SetActive (true);
 		rewardText.gameObject.SetActive (true);
 		// It has to be stopped by name because it was started by name.
-		StopCoroutine ("waitForBoxShrinking");
+		StopCoroutine ("waitForBoxWobbling");
 	}
 
 	/// <summary>
 	/// Reschedules itself every 0.05 s, tilting the box between +6 and -6 degrees until
 	/// waitForWonPrice stops it.
 	/// </summary>
-	IEnumerator waitForBoxShrinking()
+	IEnumerator waitForBoxWobbling()
 	{
-		float pauseTime1 = 0.05f;
-		yield return new WaitForSeconds (pauseTime1);
+		yield return new WaitForSeconds (0.05f);
 		if (giftBox && isRotatePlus) {
 			giftBox.transform.localRotation = Quaternion.Euler (0, 0, 6);
 			isRotatePlus = false;
@@ -79,7 +77,7 @@ public class RankUpAnimDataSetter : MonoBehaviour {
 			giftBox.transform.localRotation = Quaternion.Euler (0, 0, -6);
 			isRotatePlus = true;
 		}
-		StartCoroutine ("waitForBoxShrinking");
+		StartCoroutine ("waitForBoxWobbling");
 	}
 
 	public void ButtonClick()

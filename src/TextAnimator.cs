@@ -8,7 +8,7 @@ public class TextAnimator : MonoBehaviour {
 	public static TextAnimator instance;
 
 	private float textValue;
-	private float someVal;
+	private float elapsedTime;
 
 	private bool breakLoop;
 	private bool start;
@@ -16,7 +16,7 @@ public class TextAnimator : MonoBehaviour {
 	void OnEnable()
 	{
 		// Reset on each enable so the 15-second count starts over.
-		someVal = 0;
+		elapsedTime = 0;
 		breakLoop = false;
 		start = true;
 	}
@@ -59,11 +59,11 @@ public class TextAnimator : MonoBehaviour {
 	{
         gameObject.GetComponent<Text>().text = textValue.ToString();
 
-        // someVal is shared by every running coroutine, so they all stop once 15 s of frame time
+        // elapsedTime is shared by every running coroutine, so they all stop once 15 s of frame time
         // has accumulated.
-        while (someVal < 15f)
+        while (elapsedTime < 15f)
 		{
-			someVal += Time.deltaTime;
+			elapsedTime += Time.deltaTime;
 			textValue = UnityEngine.Random.Range(0,finish);
 			yield return new WaitForEndOfFrame();
 		}
